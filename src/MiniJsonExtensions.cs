@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public static class MiniJsonExtensions
+{
+	public static string toJson( this Hashtable obj )
+	{
+		return MiniJSON.jsonEncode( obj );
+	}
+	
+	
+	public static string toJson( this Dictionary<string,string> obj )
+	{
+		return MiniJSON.jsonEncode( obj );
+	}
+	
+	
+	/// <summary>
+	/// Returns null when the JSON top level is not an array or cannot be decoded.
+	/// </summary>
+	public static ArrayList arrayListFromJson( this string json )
+	{
+		return MiniJSON.jsonDecode( json ) as ArrayList;
+	}
+	
+	
+	public static Hashtable hashtableFromJson( this string json )
+	{
+		return MiniJSON.jsonDecode( json ) as Hashtable;
+	}
+}
