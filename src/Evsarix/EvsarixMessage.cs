@@ -2,43 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 namespace Evsarix{
-	/// <summary>
-	/// Every accessor returns null when the dictionary or the key is missing, or when the value has
-	/// another type, so callers must check before use.
-	/// </summary>
-	public class EvsarixCallbackUnityMessage{
-		public EvsarixCallbackUnityMessage(Hashtable msgDict){
-			this.MsgDict = msgDict;
-		}
-		public Hashtable MsgDict{get; private set;}
-		public string Event{
-			get{
-				if(null != this.MsgDict && MsgDict.ContainsKey("event")){
-					return this.MsgDict["event"] as string;
-				}else{
-					return null;
-				}
-			}
-		}
-		public string Method{
-			get{
-				if(null != this.MsgDict && MsgDict.ContainsKey("method")){
-					return this.MsgDict["method"] as string;
-				}else{
-					return null;
-				}
-			}
-		}
-		public Hashtable Params{
-			get{
-				if(null != this.MsgDict && MsgDict.ContainsKey("params")){
-					return this.MsgDict["params"] as Hashtable;
-				}else {
-					return null;
-				}
-			}
-		}
-	}
 	public class EvsarixApiUnityMessage{
 		public EvsarixApiUnityMessage(Hashtable msgDict){
 			this.MsgDict = msgDict;

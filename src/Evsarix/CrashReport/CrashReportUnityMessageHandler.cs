@@ -13,10 +13,10 @@ namespace Evsarix.CrashReport{
 			
 			// Each Unity message handler is created for each message on each EvsarixCallback interface.
 			// So each unity message handler handles the calling of one or several method of a callback interface
-			if (evsarixCallback is Evsarix.CrashReport.ICrashReportCallback) {
+			if (evsarixCallback is ICrashReportCallback) {
 				switch (evsarixUnityMessage.Method) {
 				case "onPreviousSessionCrash":
-					(evsarixCallback as Evsarix.CrashReport.ICrashReportCallback).OnPreviousSessionCrash ();
+					(evsarixCallback as ICrashReportCallback).OnPreviousSessionCrash ();
 					break;
 				default:
 					break;
