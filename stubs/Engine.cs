@@ -281,6 +281,11 @@ namespace UnityEngine
 		/// </summary>
 		public void SendMessage(string methodName, object value)
 		{
+			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
 			bool received = false;
 			foreach (Component c in components.ToList())
 			{
@@ -291,12 +296,14 @@ namespace UnityEngine
 					Engine.Call(c, m, m.GetParameters().Length == 0 ? null : new object[] { value });
 				}
 			}
-			if (!received)
+			if (!received && options == SendMessageOptions.RequireReceiver)
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
 		}
 	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Component : Object
 	{
@@ -534,6 +541,7 @@ namespace UnityEngine
 		static int frameCount;
 
 		public static bool Quitting { get { return quitting; } }
+		public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
 
 		internal class Invoke
 		{
