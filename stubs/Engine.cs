@@ -385,7 +385,7 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
-			Engine.invokes.Add(new Engine.Invoke { owner = this, method = Engine.FindMethod(GetType(), methodName), due = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add(new Engine.Invoke { owner = this, method = Engine.FindMethod(GetType(), methodName), due = Time.time + time, rate = repeatRate, frame = Engine.frameCount });
 		}
 	}
 
@@ -538,7 +538,7 @@ namespace UnityEngine
 		static HashSet<Component> started = new HashSet<Component>();
 		internal static bool loading;
 		internal static bool quitting;
-		static int frameCount;
+		internal static int frameCount;
 
 		public static bool Quitting { get { return quitting; } }
 		public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
@@ -549,6 +549,7 @@ namespace UnityEngine
 			public MethodInfo method;
 			public float due;
 			public float rate;
+			public int frame;
 		}
 
 		internal class Coroutine
@@ -627,7 +628,7 @@ namespace UnityEngine
 			}
 			foreach (Invoke i in invokes.ToList())
 			{
-				if (i.due <= Time.time && !i.owner.destroyed && objects.Contains(i.owner.gameObject))
+				if (i.due <= Time.time && i.frame < frameCount && !i.owner.destroyed && objects.Contains(i.owner.gameObject))
 				{
 					i.due += i.rate;
 					Call(i.owner, i.method, null);
