@@ -55,7 +55,8 @@ public class GameTests
 		Assert.True(Player.Play);
 		Assert.False(GameObject.Find("Fade").renderer.enabled);
 		Assert.Equal("Score: \"Lv.1\"", Shown("Score"));
-		Play.Run(Correct(), "wait 0.3", Correct(), "wait 0.3");
+		Play.Run(Correct(), "wait 0.3");
+		Play.Run(Correct(), "wait 0.3");
 		LoseRound();
 		Assert.False(Player.Play);
 
@@ -224,7 +225,8 @@ public class GameTests
 		Assert.Contains("[play games] achievement ach_first_round progress 100", output);
 		Assert.Contains("[play games] achievement ach_rounds_played increment 1", output);
 		Assert.Equal(0, PlayerPrefs.GetInt("GoogleAchievement"));
-		output = Play.Run("click Achievement", "click TouchToStart", "wait 1", Wrong(), "wait 1");
+		output = Play.Run("click Achievement", "click TouchToStart", "wait 1");
+		output += LoseRound();
 		Assert.Contains("[play games] achievements screen", output);
 		Assert.Contains("[play games] score 2 to leaderboard leaderboard_level", output);
 		Assert.Contains("[play games] score 4 to leaderboard leaderboard_total", output);
