@@ -25,10 +25,10 @@ public class BackKey : MonoBehaviour {
 		
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Remembers whether a round was running so Cancel resumes play only in that case.
-			whole = playing.Play;
 			if(!pause)
 			{
+				// Remembers whether a round was running so Cancel resumes play only in that case.
+				whole = playing.Play;
 				for(int i = 0; i < Main.Length; i++)
 				{
 					Main[i].SetActive(false);

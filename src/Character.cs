@@ -143,12 +143,12 @@ public class Character : MonoBehaviour
 				}
 			
 			
-				// Shifts the queue left by one. The last slot keeps its value rather than being
-				// cleared.
+				// Shifts the queue left by one and clears the last slot.
 				for(int i = 0;i < Directions.Length - 1;i++)
 				{
 					Directions[i] = Directions[i+1];
 				}
+				Directions[Directions.Length - 1] = 0;
 			}
 
 		}

@@ -257,13 +257,12 @@ public class MyCallback :
 	
 	public void OnGooglePushRegister(string registrationId, Evsarix.PushNotification.GooglePushRegistrationException e)
 	{
-		// The registration exception is not logged here, unlike the Apple register callback.
-		Log("white", MethodInfo.GetCurrentMethod(),  registrationId);
+		Log("white", MethodInfo.GetCurrentMethod(),  registrationId, e);
 	}
 	
 	public void OnGooglePushUnregister(string registrationId, Evsarix.PushNotification.GooglePushRegistrationException e)
 	{
-		Log("white", MethodInfo.GetCurrentMethod(), registrationId);
+		Log("white", MethodInfo.GetCurrentMethod(), registrationId, e);
 	}
 	
 	public void OnGooglePushRegistrationFail(Evsarix.PushNotification.PushNotificationException e)

@@ -1,6 +1,6 @@
 /*
  * Seeds saved settings on every Awake: sound defaults only on first run, which the CS key marks,
- * and the character table unconditionally.
+ * and the character table, with each character's name, unconditionally.
  */
 using UnityEngine;
 public class Saving : MonoBehaviour
@@ -34,6 +34,10 @@ public class Saving : MonoBehaviour
         PlayerPrefs.SetInt("Char6_1", 13);
         PlayerPrefs.SetInt("Char7", 1);
         PlayerPrefs.SetInt("Char7_1", 14);
+        for (int i = 0; i < 8; i++)
+        {
+            PlayerPrefs.SetString("Char" + i + "_Name", "Character " + (i + 1));
+        }
     }
 	void Start ()
     {

@@ -1,6 +1,6 @@
 /*
  * Every frame, disables this object's collider when the unlock entry for Page.CharacterPage is
- * still "NF" and is also the saved Character, and re-enables it otherwise.
+ * still "NF" and is also the saved CharacterPage, and re-enables it otherwise.
  */
 using UnityEngine;
 
@@ -13,7 +13,7 @@ public class SelectCharButton : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        if (PlayerPrefs.GetString("Unlock" + Page.CharacterPage + "_State") == "NF" && PlayerPrefs.GetInt("Character") == Page.CharacterPage)
+        if (PlayerPrefs.GetString("Unlock" + Page.CharacterPage + "_State") == "NF" && PlayerPrefs.GetInt("CharacterPage") == Page.CharacterPage)
         {
             gameObject.GetComponent<Collider>().enabled = false;
         }

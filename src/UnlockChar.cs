@@ -111,11 +111,10 @@ public class UnlockChar : MonoBehaviour
                         RenewUnlock();
                         break;
                     case "4":
-                        // Unlike the other cases, this one does not call RenewUnlock, so Unlock[i]
-                        // keeps its old state text until the next rebuild.
                         if (PlayerPrefs.GetInt("Round") > int.Parse(PlayerPrefs.GetString("Unlock" + i + "_" + 2)))
                         {
                             PlayerPrefs.SetString("Unlock" + i + "_State", "AF");
+                            RenewUnlock();
                         }
                         break;
                 }

@@ -160,9 +160,7 @@ namespace Evsarix{
 		                   string msgId):base(objectId,source,cargo,attachment,data,createDate,expireDate,messageType, msgId){
 		}
 		public string GetText(string defaultString){
-			// Only the default string is passed, not this message's ObjectId, so the call does not
-			// identify which message to read.
-			return ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(TextMessageBridgeClass)).CallStatic<string>("getText", defaultString);
+			return ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(TextMessageBridgeClass)).CallStatic<string>("getText", ObjectId, defaultString);
 		}
 		public override string ToString()
 		{

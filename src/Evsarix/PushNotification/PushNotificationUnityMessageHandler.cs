@@ -51,9 +51,10 @@ namespace Evsarix.PushNotification
                         pushNotificationCallback.OnApplePushRegister(evsarixUnityMessage.Params.OptString("registrationId"), ape);
                         break;
                 }
+            }
 
-                // Sits inside the IPushNotificationCallback block, so message delivery only
-                // reaches callbacks that implement both interfaces.
+                // Checked independently of the registration block, so a callback with only
+                // IPushMessageCallback gets its messages too.
                 if (evsarixCallback is IPushMessageCallback)
                 {
                     IPushMessageCallback pushMessageCallback = evsarixCallback as IPushMessageCallback;
@@ -89,7 +90,6 @@ namespace Evsarix.PushNotification
                             break;
                     }
                 }
-            }
         }
     }
 }

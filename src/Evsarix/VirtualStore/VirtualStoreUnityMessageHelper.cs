@@ -254,13 +254,12 @@ namespace Evsarix.VirtualStore
 		
 
 		/// <summary>
-		/// Writes the product id under the key "id" rather than the "productId" key that ToProduct
-		/// reads, and writes the image as its original string.
+		/// Writes the keys that ToProduct reads, and writes the image as its original string.
 		/// </summary>
 		public static Hashtable ToTable (Product product)
 		{
 			Hashtable ret = new Hashtable (){
-				{ "id", product.ProductId},
+				{ "productId", product.ProductId},
 				{"productType", product.ProductType.ToString ()},
 				{"name", product.Name},
 				{"description", product.Description},
