@@ -49,10 +49,20 @@ public static class Host
 		switch(words[0])
 		{
 			case "tap":
+				if(rest != "left" && rest != "right")
+				{
+					Console.WriteLine("tap left or tap right");
+					break;
+				}
 				Touch touch = new Touch { phase = TouchPhase.Began, position = new Vector2(Screen.width * (rest == "left" ? 0.25f : 0.75f), Screen.height / 2f) };
 				Engine.Frame(new Touch[] { touch }, new KeyCode[0]);
 				break;
 			case "key":
+				if(rest != "escape")
+				{
+					Console.WriteLine("no such key: " + rest);
+					break;
+				}
 				Engine.Frame(new Touch[0], new KeyCode[] { KeyCode.Escape });
 				break;
 			case "click":
@@ -78,8 +88,13 @@ public static class Host
 				sdk.SendMessage("HandleMessage", rest);
 				break;
 			case "wait":
-				int frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / Engine.FrameTime);
-				for(int i = 0; i < frames && !Engine.Quitting; i++)
+				float seconds;
+				if(!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+				{
+					Console.WriteLine("not a number of seconds: " + rest);
+					break;
+				}
+				for(int i = 0; i < Math.Round(seconds / Engine.FrameTime) && !Engine.Quitting; i++)
 				{
 					Engine.Frame(new Touch[0], new KeyCode[0]);
 				}
