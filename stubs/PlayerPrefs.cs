@@ -10,18 +10,19 @@ namespace UnityEngine
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 		static string file;
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue)
+		/// <summary>
+		/// A missing key, or one saved with the other type, reads as 0 or "".
+		/// </summary>
+		public static int GetInt(string key)
 		{
 			object v;
-			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
+			return values.TryGetValue(key, out v) && v is int ? (int)v : 0;
 		}
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue)
+		public static string GetString(string key)
 		{
 			object v;
-			return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+			return values.TryGetValue(key, out v) && v is string ? (string)v : "";
 		}
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
