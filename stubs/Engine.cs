@@ -461,13 +461,12 @@ namespace UnityEngine
 		public static float time;
 		public static float deltaTime;
 		public static float timeScale = 1;
-		internal static float unscaledTime;
 		internal static float unscaledDeltaTime;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public struct Touch
 	{
@@ -571,7 +570,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			awoken.Clear();
 			started.Clear();
-			Time.time = Time.unscaledTime = 0;
+			Time.time = 0;
 			Time.timeScale = 1;
 			quitting = false;
 			loading = true;
@@ -606,7 +605,6 @@ namespace UnityEngine
 			Input.touches = touches.ToList();
 			Input.keys = keys.ToList();
 			Time.unscaledDeltaTime = FrameTime;
-			Time.unscaledTime += FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			frameCount++;
