@@ -96,11 +96,10 @@ namespace UnityEngine
 			}
 			if (className == Store && methodName.StartsWith("purchase"))
 			{
-				Hashtable result = new Hashtable();
+				Hashtable result = new Hashtable { { "productPackage", Package((string)args[0]) } };
 				if (Paid)
 				{
 					bought.Add((string)args[0]);
-					result["productPackage"] = Package((string)args[0]);
 				}
 				else
 				{
@@ -117,7 +116,7 @@ namespace UnityEngine
 
 		static Hashtable Package(string packageId)
 		{
-			return new Hashtable { { "objectId", packageId }, { "packageId", packageId } };
+			return new Hashtable { { "objectId", packageId }, { "packageId", packageId }, { "productPackageBundles", new ArrayList() } };
 		}
 
 		/// <summary>

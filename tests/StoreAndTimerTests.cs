@@ -14,6 +14,7 @@ public class StoreAndTimerTests
 		Assert.Contains("VirtualStoreBridge.purchaseWithPackageId(removead)", output);
 		Assert.Contains("VirtualStoreBridge.restore()", output);
 		Assert.False(PlayerPrefs.HasKey("RemoveAd"));
+		Assert.DoesNotContain("NullReferenceException", output);
 	}
 
 	[Fact]
@@ -21,8 +22,9 @@ public class StoreAndTimerTests
 	{
 		Play.Launch("game");
 		NativeSdk.Paid = true;
-		Play.Run("click RemoveAd");
+		string output = Play.Run("click RemoveAd");
 		Assert.Equal(1, PlayerPrefs.GetInt("RemoveAd"));
+		Assert.DoesNotContain("NullReferenceException", output);
 	}
 
 	/// <summary>
