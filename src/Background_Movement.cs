@@ -22,8 +22,8 @@ public class Background_Movement : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Slides left by speed units, easing toward the target with a factor of frame time over
-	/// duration.
+	/// Slides left by speed units, easing toward the target with a factor that grows by frame time
+	/// over duration.
 	/// </summary>
 	IEnumerator Movement()
 	{
@@ -32,9 +32,9 @@ public class Background_Movement : MonoBehaviour {
 
 		do{			
 			own.position = new Vector3( Mathf.Lerp( own.position.x, distance, t ), own.position.y, own.position.z );
-			// t is recomputed every step rather than accumulated, so each step covers the same
-			// fraction of the remaining gap.
-			t = Time.deltaTime / duration;
+			// t grows by frame time over duration each step, so the slide lands on the target
+			// within duration.
+			t += Time.deltaTime / duration;
 			yield return new WaitForSeconds(0.01f);
 		}while(own.position.x > distance);
 	}

@@ -25,10 +25,9 @@ public class Cloud : MonoBehaviour
         Player = GameObject.Find("Player");
 
         RandomTime =  Random.Range(Min_Time,Max_Time);
-        // Range starts at 1, so index 0 is never picked; Random.Range with int arguments excludes
-        // the max.
-        RandomType = Random.Range(1,cloud_Material.Length);
-        RandomCloud = Random.Range(1,cloud.Length);
+        // Random.Range with int arguments excludes the max, so every index can be picked.
+        RandomType = Random.Range(0,cloud_Material.Length);
+        RandomCloud = Random.Range(0,cloud.Length);
 
 
         InvokeRepeating("UpdateTime",0,0.5f);
@@ -70,7 +69,7 @@ public class Cloud : MonoBehaviour
             }
             
             RandomTime =  Random.Range(Min_Time,Max_Time);
-            RandomType = Random.Range(1,cloud_Material.Length);
+            RandomType = Random.Range(0,cloud_Material.Length);
         }
 
     }

@@ -146,6 +146,10 @@ public class MainGameSystem : MonoBehaviour
 		{
 			pos.x = StartPoint;
 		}
+		else
+		{
+			pos.y = StartPoint;
+		}
 
 		if(DamageDirection == 1)
 		{

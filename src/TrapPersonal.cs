@@ -14,6 +14,7 @@ public class TrapPersonal : MonoBehaviour {
     public int Direction;
     public int number;
     private int control = 0;
+    private bool started;
     private int x_cal;
     private Quaternion record;
     private Transform Trap;
@@ -26,12 +27,13 @@ public class TrapPersonal : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Fires when Step is one past number and the player faces this trap's Direction; a new
-        // coroutine starts on each such frame until the object is deactivated.
-        if (number + 1 == sys.Step)
+        // Fires when Step is one past number and the player faces this trap's Direction; one
+        // coroutine runs at a time until it deactivates the object.
+        if (number + 1 == sys.Step && !started)
         {
             if (Player.Direction == this.Direction)
             {
+                started = true;
                 StartCoroutine(StartAni());
             }
         }
@@ -57,6 +59,7 @@ public class TrapPersonal : MonoBehaviour {
             }
         } while (control == 0);
         Trap.rotation = record;
+        started = false;
         this.gameObject.SetActive(false);
     }
 }

@@ -1,9 +1,9 @@
 /*
  * Keeps character unlock conditions in PlayerPrefs and judges them after each game. Whenever the
  * saved count differs from the array length, Awake stores each Unlock entry, split on dots, as
- * Unlock{i}_{j} and resets every state to NF; otherwise RenewUnlock rebuilds the array from the
- * saved parts. CheckAll then reads each entry's trailing state and sets AF when its condition is
- * met.
+ * Unlock{i}_{j} and resets every state to NF; then, or else at once, RenewUnlock rebuilds the array
+ * from the saved parts. CheckAll then reads each entry's trailing state and sets AF when its
+ * condition is met.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -36,6 +36,7 @@ public class UnlockChar : MonoBehaviour
                 // Changing the array length therefore wipes all saved unlock progress on the next
                 // launch.
                 PlayerPrefs.SetInt("Unlock", Unlock.Length);
+                RenewUnlock();
             }
         }
         else
@@ -90,7 +91,7 @@ public class UnlockChar : MonoBehaviour
                     case "3":
                         if (score >= int.Parse(PlayerPrefs.GetString("Unlock" + i + "_" + 2)))
                         {
-                            if (PlayerPrefs.GetInt("Round") == PlayerPrefs.GetInt("Unlock" + i + "_Round") + 1)
+                            if (PlayerPrefs.GetInt("Round") == PlayerPrefs.GetInt("Unlock" + i + "_Round") + 1 || PlayerPrefs.GetInt("Unlock" + i + "_Max") == 1)
                             {
                                 if (PlayerPrefs.GetString("Unlock" + i + "_" + 3) == "1")
                                 {

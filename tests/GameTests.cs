@@ -68,6 +68,7 @@ public class GameTests
 		Assert.Equal(10, Play.Get<Timmer>("Timer").TimeLeft);
 		Assert.Equal(1, System.Step);
 		Assert.Equal(8, GameObject.Find("Pool").GetComponentsInChildren<TrapPersonal>().Length);
+		Assert.Equal(0, GameObject.Find("Mountains").transform.position.x);
 	}
 
 	[Fact]
@@ -77,6 +78,7 @@ public class GameTests
 		StartRound();
 		int side = System.Directions[0];
 		TrapPersonal monster = GameObject.Find("Pool").GetComponentsInChildren<TrapPersonal>().Single(t => t.number == 1);
+		float height = monster.transform.position.y;
 		string output = Play.Run(Correct());
 		Assert.Contains(side == 1 ? "[sound] Blue" : "[sound] Red", output);
 		Assert.Equal(side == 1 ? "attack_down" : "skill_down", Play.Get<UITexture>(side == 1 ? "Attack" : "Skill").mainTexture.name);
@@ -84,6 +86,7 @@ public class GameTests
 		Assert.Equal("Score: \"Lv.2\"", Shown("Score"));
 		Assert.Equal(new Vector3(-1, 0, 0), Player.transform.position);
 		Assert.False(monster.gameObject.activeSelf);
+		Assert.Equal(height + 1.2f, monster.transform.position.y, 3);
 		Assert.True(Player.Play);
 	}
 
@@ -121,6 +124,7 @@ public class GameTests
 	public void G6_AMetConditionTurnsAFAndItsCharacterBecomesSelectable()
 	{
 		Play.Launch("game");
+		Assert.Equal("NF", Play.Get<UnlockChar>("GameEnd").getLast(1));
 		PlayerPrefs.SetInt("TotalScore", 49);
 		PlayerPrefs.SetInt("Round", 0);
 		StartRound();
@@ -247,6 +251,14 @@ public class GameTests
 		Play.Run("send GameEnd SpecialAchievement_Multiply ach_special", "send GameSystem SetGameDirection Left");
 		Assert.Equal("ach_special", PlayerPrefs.GetString("GoogleAchievement_1"));
 		Assert.Equal("Left", System.Game_Direction);
+		Play.Run("send GameSystem SetGameDirection Top");
+		float[] heights = new float[2];
+		for(int i = 0; i < 2; i++)
+		{
+			int side = System.NextStep(false);
+			heights[i] = GameObject.Find("Pool").GetComponentsInChildren<TrapPersonal>().Single(t => t.number == System.monsterCreate).transform.position.y - (side == 2 ? 0.4f : 0);
+		}
+		Assert.Equal(1, heights[1] - heights[0], 3);
 		Play.Run("send GameEnd DeleteAll");
 		Assert.False(PlayerPrefs.HasKey("Unlock"));
 	}
@@ -285,5 +297,8 @@ public class GameTests
 		Assert.NotEqual("background0", background);
 		Play.Launch("game", true);
 		Assert.Equal(background, GameObject.Find("Background").renderer.material.name);
+
+		Play.Run("wait 12");
+		Assert.Contains(Host.Screenshot(), l => l.EndsWith("[cloud0]"));
 	}
 }
