@@ -24,6 +24,11 @@ public class TrapPersonal : MonoBehaviour {
         Player = GameObject.Find("Player").GetComponent<Character>();
         record = transform.rotation;
 	}
+    // A trap taken from the pool again, or shown again after its animation was cut off, may play
+    // it anew.
+    void OnEnable () {
+        started = false;
+    }
 	
 	// Update is called once per frame
 	void Update () {
@@ -59,7 +64,6 @@ public class TrapPersonal : MonoBehaviour {
             }
         } while (control == 0);
         Trap.rotation = record;
-        started = false;
         this.gameObject.SetActive(false);
     }
 }

@@ -654,6 +654,10 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToList())
 				{
 					Awake(c);
+					if (c is MonoBehaviour)
+					{
+						Call(c, FindMethod(c.GetType(), "OnEnable"), null);
+					}
 				}
 			}
 		}
