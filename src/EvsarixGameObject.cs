@@ -62,11 +62,11 @@ public class EvsarixGameObject : MonoBehaviour {
 		private void ExecuteActions ()
 		{
 				lock (syncLock) {
-						// Actions run while the lock is held, so an action that queues another
-						// action blocks its thread until the loop ends, and one that throws leaves
-						// the queue uncleared for a rerun.
-						foreach (Action action in actions) {
-								action ();
+						// Actions run while the lock is held, so an action queued from another
+						// thread waits until the loop ends, one queued by a running action runs in
+						// this loop, and one that throws leaves the queue uncleared for a rerun.
+						for (int i = 0; i < actions.Count; i++) {
+								((Action)actions [i]) ();
 						}
 
 						actions.Clear ();

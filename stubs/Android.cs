@@ -92,7 +92,11 @@ namespace UnityEngine
 			}
 			if (className == CallbackCenter && methodName == "removeCallback")
 			{
-				groups.Remove((string)((Hashtable)MiniJSON.jsonDecode((string)args[0]))["objectGroupId"]);
+				Hashtable remove = (Hashtable)MiniJSON.jsonDecode((string)args[0]);
+				if (((ArrayList)remove["events"]).Count == 0)
+				{
+					groups.Remove((string)remove["objectGroupId"]);
+				}
 			}
 			if (className == Store && methodName.StartsWith("purchase"))
 			{

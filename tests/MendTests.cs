@@ -92,5 +92,7 @@ public class MendTests
 		Evsarix.VirtualStore.Product product = new Evsarix.VirtualStore.Product(new System.Uri("http://shop/gold.png"), "gold", "Gold", "", new Hashtable(), Evsarix.VirtualStore.ProductType.Consumable, "g1");
 		Hashtable table = Evsarix.VirtualStore.VirtualStoreUnityMessageHelper.ToTable(product);
 		Assert.Equal("gold", Evsarix.VirtualStore.VirtualStoreUnityMessageHelper.ToProduct(table).ProductId);
+		product = new Evsarix.VirtualStore.Product(null, "gold", "Gold", "", new Hashtable(), Evsarix.VirtualStore.ProductType.Consumable, "g1");
+		Assert.Null(Evsarix.VirtualStore.VirtualStoreUnityMessageHelper.ToProduct(Evsarix.VirtualStore.VirtualStoreUnityMessageHelper.ToTable(product)).Image);
 	}
 }

@@ -40,9 +40,12 @@ public class SdkTests
 		Assert.Contains("[green] *************", output);
 		Assert.Contains("Last Launch timeStamp 5, Total Launches 3, isNewDay True", output);
 
+		string deny = "native {\"type\":\"callback\",\"objectGroupId\":\"" + group + "\",\"handler\":\"Evsarix.AppUnityMessageHandler\",\"method\":\"onAccessDeny\",\"params\":{}}";
+		Evsarix.Evsarix.RemoveCallback(Scenes.Callback, "launch");
+		Assert.Contains("OnAccessDeny", Play.Run(deny));
 		Evsarix.Evsarix.RemoveCallback(Scenes.Callback);
 		Assert.Empty(NativeSdk.Groups);
-		output = Play.Run("native {\"type\":\"callback\",\"objectGroupId\":\"" + group + "\",\"handler\":\"Evsarix.AppUnityMessageHandler\",\"method\":\"onAccessDeny\",\"params\":{}}");
+		output = Play.Run(deny);
 		Assert.Contains("can not handle callback message", output);
 		Assert.DoesNotContain("OnAccessDeny", output);
 	}
@@ -110,6 +113,7 @@ public class SdkTests
 			Tuple.Create<Action, string>(() => Evsarix.VirtualStore.VirtualStore.QueryProducts("a", "b"), "virtualstore.VirtualStoreBridge.queryProducts([\"a\",\"b\"])"),
 			Tuple.Create<Action, string>(() => Evsarix.Membership.Membership.Find("m1", null), "membership.MembershipBridge.findWithId(m1, {})"),
 			Tuple.Create<Action, string>(() => Evsarix.Facebook.Facebook.LoginForRead(new List<string> { "email" }), "facebook.FacebookBridge.loginForRead([\"email\"])"),
+			Tuple.Create<Action, string>(() => Evsarix.Facebook.Facebook.ExecuteApi("me", new Hashtable(), null, Evsarix.Facebook.HttpMethod.GET, null), "facebook.FacebookBridge.executeApi(me, {}, [], GET, {})"),
 			Tuple.Create<Action, string>(() => Evsarix.GooglePlus.GooglePlus.Logout(true), "googleplus.GooglePlusBridge.logout(True)"),
 			Tuple.Create<Action, string>(() => Evsarix.SinaWeibo.SinaWeibo.Login(), "sinaweibo.SinaWeiboBridge.login()"),
 			Tuple.Create<Action, string>(() => Evsarix.TinyId.TinyId.Find("t9"), "tinyid.TinyIdBridge.find(t9)"),
@@ -150,5 +154,10 @@ public class SdkTests
 		Assert.DoesNotContain(NativeSdk.Calls, c => c.EndsWith("releaseObject(dropped)"));
 		Play.Run("wait 0.02");
 		Assert.Contains("evsarix.unity.androidbridge.core.ObjectManager.getInstance.releaseObject(dropped)", NativeSdk.Calls);
+
+		int runs = 0;
+		EvsarixGameObject.CurrentInstance.RunOnMainThread(() => { runs++; EvsarixGameObject.CurrentInstance.RunOnMainThread(() => runs += 10); });
+		Play.Run("wait 0.05");
+		Assert.Equal(11, runs);
 	}
 }

@@ -85,9 +85,11 @@ namespace Evsarix {
 			KeyValuePair<string, IEvsarixCallback> callbackPair = callbacks.FirstOrDefault(x => x.Value == evsarixCallback);
 			string groupId = callbackPair.Key;
 			if (groupId != null) {
-				// The local entry is dropped even if only some events are named, so later messages
-				// for the remaining events find no callback here.
-				callbacks.Remove (groupId);
+				// The local entry is dropped only when no events are named, so messages for the
+				// events still registered keep reaching the callback.
+				if (events.Length == 0) {
+					callbacks.Remove (groupId);
+				}
 				Hashtable removeCallbackHash = new Hashtable ();
 				removeCallbackHash.Add ("objectGroupId", groupId);
 				removeCallbackHash.Add ("events", new ArrayList (events));

@@ -91,6 +91,8 @@ namespace Evsarix.Facebook
 
         public static void ExecuteApi(string graphPath, Hashtable @params, List<string> permissions, HttpMethod httpMethod, Hashtable cargo)
         {
+            if (permissions == null) permissions = new List<string>();
+
             AndroidJavaClass bridgeClass = new AndroidJavaClass(FacebookBridgeClass);
             bridgeClass.CallStatic("executeApi", graphPath, @params.toJson(), MiniJSON.jsonEncode(permissions.ToArray()), httpMethod.ToString(), cargo == null ? "{}" : cargo.toJson());
         }

@@ -37,8 +37,8 @@ namespace Evsarix.Membership
                 if (weakRef != null && weakRef.IsAlive)
                 {
                     // Target can be collected between the IsAlive check and this read, in which
-                    // case this returns null.
-                    return weakRef.Target as Member;
+                    // case a new member is built.
+                    return weakRef.Target as Member ?? new Member(objectId);
                 }
                 else
                 {

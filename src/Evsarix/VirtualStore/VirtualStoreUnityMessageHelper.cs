@@ -254,7 +254,8 @@ namespace Evsarix.VirtualStore
 		
 
 		/// <summary>
-		/// Writes the keys that ToProduct reads, and writes the image as its original string.
+		/// Writes the keys that ToProduct reads, and writes the image as its original string, or null
+		/// when there is none.
 		/// </summary>
 		public static Hashtable ToTable (Product product)
 		{
@@ -263,7 +264,7 @@ namespace Evsarix.VirtualStore
 				{"productType", product.ProductType.ToString ()},
 				{"name", product.Name},
 				{"description", product.Description},
-				{"image", product.Image.OriginalString},
+				{"image", product.Image == null ? null : product.Image.OriginalString},
 				{"cargo", product.Cargo}
 			};
 			return ret;
