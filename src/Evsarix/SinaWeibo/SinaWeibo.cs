@@ -1,23 +1,50 @@
 using UnityEngine;
+using Evsarix;
 
 namespace Evsarix.SinaWeibo
 {
-    /// <summary>
-    /// Error hierarchy for Sina Weibo: cancelled is a kind of session error, which is a kind of
-    /// Weibo error.
-    /// </summary>
-    public class SinaWeiboException : EvsarixException
-    {
-        public SinaWeiboException(string str) : base(str) { }
-    }
+	/// <summary>
+	/// Static wrapper over the Android SinaWeibo bridge class; each call resolves the Java class by
+	/// name, so it works only on an Android player.
+	/// </summary>
+	public class SinaWeibo
+	{
+		public const string SinaWeiboBridgeClass = "evsarix.unity.androidbridge.sinaweibo.SinaWeiboBridge";
 
-    public class SinaWeiboSessionException : SinaWeiboException
-    {
-        public SinaWeiboSessionException(string str) : base(str) { }
-    }
+		public SinaWeibo ()
+		{
 
-    public class SinaWeiboSessionCancelledException : SinaWeiboSessionException
-    {
-        public SinaWeiboSessionCancelledException(string str) : base(str) { }
-    }
+		}
+
+		public static void Login()
+		{
+			new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic("login");
+		}
+
+		public static void Logout()
+		{
+			new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic("logout");
+		}
+
+		/// <summary>
+		/// Asks the bridge each time; nothing is cached on the C# side.
+		/// </summary>
+		public static bool IsLoggedIn()
+		{
+			bool back = false;
+			back = new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<bool>("isLoggedIn");
+			return back;
+		}
+
+		/// <summary>
+		/// Returns null when the bridge returns no string or when parsing fails.
+		/// </summary>
+		public static SinaWeiboAccessToken GetAccessToken()
+		{
+			string jsonStr = null;
+			jsonStr = new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<string>("accessToken");
+			if (jsonStr == null) return null;
+			return SinaWeiboAccessToken.Parse(jsonStr);
+		}
+	}
 }
