@@ -160,7 +160,7 @@ namespace Evsarix{
 		                   string msgId):base(objectId,source,cargo,attachment,data,createDate,expireDate,messageType, msgId){
 		}
 		public string GetText(string defaultString){
-			return ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(TextMessageBridgeClass)).CallStatic<string>("getText", ObjectId, defaultString);
+			return ReferenceManager.INSTANCE.GetAndroidJavaClass(TextMessageBridgeClass).CallStatic<string>("getText", ObjectId, defaultString);
 		}
 		public override string ToString()
 		{
@@ -221,7 +221,7 @@ namespace Evsarix{
 		public OptOut getOptOut(){
 			string optOutJsonString = null;
 			
-			optOutJsonString = ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic<string>("getOptOut");
+			optOutJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getOptOut");
 			
 			var optoutTable = MiniJSON.jsonDecode(optOutJsonString) as Hashtable;
 			
@@ -239,7 +239,7 @@ namespace Evsarix{
 		public DeviceId getDeviceId(){
 			string deviceIdJsonString = null;
 			
-			deviceIdJsonString = ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic<string>("getDeviceId");
+			deviceIdJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getDeviceId");
 			
 			var deviceIdTable = MiniJSON.jsonDecode(deviceIdJsonString) as Hashtable;
 			
@@ -265,7 +265,7 @@ namespace Evsarix{
 		}
 		public bool isReady{
 			get{
-				return ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic<bool>("isReady");
+				return ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<bool>("isReady");
 			}
 		}
 		public static Hashtable GetCargo(){
@@ -274,7 +274,7 @@ namespace Evsarix{
 		public Hashtable getCargo(){
 			string cargoJsonString = null;
 			
-			cargoJsonString = ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic<string>("getCargo");
+			cargoJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getCargo");
 			return MiniJSON.jsonDecode(cargoJsonString) as Hashtable;
 		}
 		public static GeoIPLocation GetGeoIPLocation(){
@@ -283,7 +283,7 @@ namespace Evsarix{
 		public GeoIPLocation getGeoIPLocation(){
 			string geoIPLocationJsonString = null;
 			
-			geoIPLocationJsonString = ((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic<string>("getGeoIPLocation");
+			geoIPLocationJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getGeoIPLocation");
 			
 			var geoIPTable = MiniJSON.jsonDecode(geoIPLocationJsonString) as Hashtable;
 			
@@ -310,7 +310,7 @@ namespace Evsarix{
 		}
 		public static void ExecuteApi(string method, Hashtable @params){
 
-			((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass)).CallStatic("executeApi", method, MiniJSON.jsonEncode(@params));
+			ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic("executeApi", method, MiniJSON.jsonEncode(@params));
 		}
 	}
 	
@@ -321,7 +321,7 @@ namespace Evsarix{
 		public void RegisterApiHandler(IApiHandler apiHandler){
 			string method = apiHandler.GetApiMethod();
 			if(null != method){
-				((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass("evsarix.unity.androidbridge.core.EvsarixBridge")).CallStatic("registerApiHanlder", method);
+				ReferenceManager.INSTANCE.GetAndroidJavaClass("evsarix.unity.androidbridge.core.EvsarixBridge").CallStatic("registerApiHanlder", method);
 				// The native side is told of the method before the local map is filled.
 				// Hashtable.Add throws on a second handler for the same method, and that throw
 				// comes after the native registration has already run.

@@ -60,11 +60,11 @@ namespace Evsarix {
 				// The bridge returns the new group id; null means native registration failed and
 				// nothing is stored locally.
 				groupObjId = new AndroidJavaClass (AndroidEvsarixCallbackCenterBridgeClass)
-					.CallStatic<string> (setCallback ? "setCallback" : "addCallback", callbackJson.ToString ());
+					.CallStatic<string> (setCallback ? "setCallback" : "addCallback", callbackJson);
 
 				if(groupObjId != null){
 					callbacks.Add (groupObjId, evsarixCallback);
-					Debug.Log ("msg sent to bridge:"+callbackJson.ToString ());
+					Debug.Log ("msg sent to bridge:"+callbackJson);
 					Debug.Log ("new callback added, objectGroupId:" + groupObjId);
 				} else {
 					Debug.LogError ("Register native proxy callback failed");
@@ -96,7 +96,7 @@ namespace Evsarix {
 				string removeCallbackJson = MiniJSON.jsonEncode (removeCallbackHash);
 
 				new AndroidJavaClass (AndroidEvsarixCallbackCenterBridgeClass)
-					.CallStatic ("removeCallback", removeCallbackJson.ToString ());
+					.CallStatic ("removeCallback", removeCallbackJson);
 			}
 		}
 		

@@ -27,7 +27,7 @@ namespace Evsarix.AppVersionCheck{
 		/// object has not been released.
 		/// </summary>
 		public void GoToAppStore(){
-			((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(NewAppVersionBridgeClass)).CallStatic("gotoAppStore", ObjectId);
+			ReferenceManager.INSTANCE.GetAndroidJavaClass(NewAppVersionBridgeClass).CallStatic("gotoAppStore", ObjectId);
 		}
 		public override string ToString ()
 		{

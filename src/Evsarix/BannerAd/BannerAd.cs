@@ -53,15 +53,15 @@ namespace Evsarix.BannerAd{
 		const string BannerAdsBridgeClass = "evsarix.unity.androidbridge.bannerad.BannerAdsBridge";
 		public BannerAds(){}
 		public static void LoadBannerAd(string name, Hashtable cargo){
-			((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass)).
+			ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass).
 				CallStatic("loadBannerAd", name, cargo == null ? "{}" : cargo.toJson());
 		}
 		public static void RegisterBannerAd(String eventName, BannerSize bannerSize){
-			((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass)).
+			ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass).
 				CallStatic("registerBannerAd", eventName, bannerSize.ToString());
 		}
 		public static void RegisterBannerAd(BannerSize bannerSize){
-			((AndroidJavaObject)ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass)).
+			ReferenceManager.INSTANCE.GetAndroidJavaClass(BannerAdsBridgeClass).
 				CallStatic("registerBannerAd", bannerSize.ToString());
 		}
 	}

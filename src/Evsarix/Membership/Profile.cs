@@ -52,7 +52,7 @@ namespace Evsarix.Membership
         /// </summary>
         public string Get(string key)
         {
-            return this.Data[key] as string;
+            return this.Data[key];
         }
 
         public Hashtable ToHashtable()

@@ -45,7 +45,7 @@ namespace Evsarix.SinaWeibo
 			if (evsarixCallback is ISinaWeiboSessionCallback)
 			{
 				var callback = evsarixCallback as ISinaWeiboSessionCallback;
-				SinaWeiboSessionException exception = ToException((Hashtable)evsarixUnityMessage.Params.OptTable("exception"));
+				SinaWeiboSessionException exception = ToException(evsarixUnityMessage.Params.OptTable("exception"));
 				switch (evsarixUnityMessage.Method)
 				{
 				case "onSinaWeiboLogin":

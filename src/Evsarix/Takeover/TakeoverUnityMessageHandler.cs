@@ -21,7 +21,7 @@ namespace Evsarix.Takeover
 			TakeoverException exception = null;
 			if (e != null)
 			{
-				exception = new TakeoverException((string)e.OptString("reason"));
+				exception = new TakeoverException(e.OptString("reason"));
 			}
 			return exception;
 		}
@@ -45,7 +45,7 @@ namespace Evsarix.Takeover
 					callback.OnTakeoverDismiss(extractTakeoverEvent(evsarixCallbackUnityMessage));
 					break;
 				case "onTakeoverFail":
-					callback.OnTakeoverFail(extractTakeoverEvent(evsarixCallbackUnityMessage), ToException ((Hashtable) evsarixCallbackUnityMessage.Params.OptTable("exception")));
+					callback.OnTakeoverFail(extractTakeoverEvent(evsarixCallbackUnityMessage), ToException (evsarixCallbackUnityMessage.Params.OptTable("exception")));
 					break;
 				case "onTakeoverRequestEnd":
 					callback.OnTakeoveRequestEnd(extractTakeoverEvent(evsarixCallbackUnityMessage));

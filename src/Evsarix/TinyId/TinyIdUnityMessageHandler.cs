@@ -34,7 +34,7 @@ namespace Evsarix.TinyId
 				string tinyId = evsarixUnityMessage.Params.OptString("tinyId");
 				// The id and the exception are read for every method, so either may be null in a
 				// callback.
-				TinyIdException exception = ToException ((Hashtable) evsarixUnityMessage.Params.OptTable("exception"));
+				TinyIdException exception = ToException (evsarixUnityMessage.Params.OptTable("exception"));
 
 				switch(evsarixUnityMessage.Method)
 				{	

@@ -39,7 +39,7 @@ namespace Evsarix.VirtualStore
 				switch (evsarixUnityMessage.Method)
 				{
 					case "onProductMessageReceive":
-						Hashtable productMessageTable = (Hashtable)evsarixUnityMessage.Params.OptTable("productMessage");
+						Hashtable productMessageTable = evsarixUnityMessage.Params.OptTable("productMessage");
 						ProductMessage productMessage = VirtualStoreUnityMessageHelper.ToProductMessage(productMessageTable);
 						productMessageCallback.OnProductMessageReceive(productMessage);
 						break;
@@ -71,7 +71,7 @@ namespace Evsarix.VirtualStore
 					break;
 					case "onProductsQuery":
 						List<Product> products = new List<Product>();
-						ArrayList productsTable = (ArrayList)evsarixUnityMessage.Params.OptArray("products");
+						ArrayList productsTable = evsarixUnityMessage.Params.OptArray("products");
 						// Uses the same skip-and-log rule as the package query.
 						foreach (var productTable in productsTable)
 						{
