@@ -351,15 +351,9 @@ public class MyCallback :
 	
 	public void OnProductPackageRestore(List<Evsarix.VirtualStore.ProductPackage> productPackages, Evsarix.VirtualStore.VirtualStoreException exception)
 	{
-	    // Copying into a new list gives the same result as iterating the argument directly; a null
-	    // argument throws.
-	    List<Evsarix.VirtualStore.ProductPackage> productPackageList = new List<Evsarix.VirtualStore.ProductPackage>();
-		foreach (Evsarix.VirtualStore.ProductPackage pkg in productPackages)
-		{
-		    productPackageList.Add(pkg);
-		}
+		// A null argument throws.
 		Log("green", MethodInfo.GetCurrentMethod(), string.Format("ProductPackages = {0}",
-		string.Join("\n", productPackageList.Select(p => p.ToString()).ToArray())), exception);
+		string.Join("\n", productPackages.Select(p => p.ToString()).ToArray())), exception);
 	}
 
 	public void OnFacebookLogin(Evsarix.Facebook.FacebookSessionException exception) {

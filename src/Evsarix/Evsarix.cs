@@ -219,9 +219,7 @@ namespace Evsarix{
 			return Evsarix.Instance.getOptOut ();
 		}
 		public OptOut getOptOut(){
-			string optOutJsonString = null;
-			
-			optOutJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getOptOut");
+			string optOutJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getOptOut");
 			
 			var optoutTable = MiniJSON.jsonDecode(optOutJsonString) as Hashtable;
 			
@@ -237,9 +235,7 @@ namespace Evsarix{
 			return Evsarix.Instance.getDeviceId ();
 		}
 		public DeviceId getDeviceId(){
-			string deviceIdJsonString = null;
-			
-			deviceIdJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getDeviceId");
+			string deviceIdJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getDeviceId");
 			
 			var deviceIdTable = MiniJSON.jsonDecode(deviceIdJsonString) as Hashtable;
 			
@@ -272,18 +268,14 @@ namespace Evsarix{
 			return Evsarix.Instance.getCargo ();
 		}
 		public Hashtable getCargo(){
-			string cargoJsonString = null;
-			
-			cargoJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getCargo");
+			string cargoJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getCargo");
 			return MiniJSON.jsonDecode(cargoJsonString) as Hashtable;
 		}
 		public static GeoIPLocation GetGeoIPLocation(){
 			return Evsarix.Instance.getGeoIPLocation ();
 		}
 		public GeoIPLocation getGeoIPLocation(){
-			string geoIPLocationJsonString = null;
-			
-			geoIPLocationJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getGeoIPLocation");
+			string geoIPLocationJsonString = ReferenceManager.INSTANCE.GetAndroidJavaClass(AndroidEvsarixBridgeClass).CallStatic<string>("getGeoIPLocation");
 			
 			var geoIPTable = MiniJSON.jsonDecode(geoIPLocationJsonString) as Hashtable;
 			

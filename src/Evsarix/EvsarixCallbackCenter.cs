@@ -55,11 +55,9 @@ namespace Evsarix {
 				callbackHash.Add ("events",new ArrayList (events));
 
 				string callbackJson = MiniJSON.jsonEncode(callbackHash);
-				string groupObjId = null;
-
 				// The bridge returns the new group id; null means native registration failed and
 				// nothing is stored locally.
-				groupObjId = new AndroidJavaClass (AndroidEvsarixCallbackCenterBridgeClass)
+				string groupObjId = new AndroidJavaClass (AndroidEvsarixCallbackCenterBridgeClass)
 					.CallStatic<string> (setCallback ? "setCallback" : "addCallback", callbackJson);
 
 				if(groupObjId != null){

@@ -53,8 +53,7 @@ namespace Evsarix
 		public AndroidJavaObject CurrentActivity{
 			get{
 				AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-				return jo;
+				return jc.GetStatic<AndroidJavaObject>("currentActivity");
 			}
 		}
 	}

@@ -28,24 +28,22 @@ namespace Evsarix.AppState
 		/// of type "String".
 		/// </summary>
 		public static string Get(string owner, string name) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("get", new object[] {owner, name});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("get", new object[] {owner, name});
 			
 			if (returnValueString != null)
 			{	
-				ReturnValue returnValyeObj = new ReturnValue(returnValueString);
+				ReturnValue returnValueObj = new ReturnValue(returnValueString);
 				// Only an "AppStateException" type is rethrown; an error flagged with any other
 				// type is dropped and the method returns null.
-				if (returnValyeObj.ShouldThrowException == true && returnValyeObj.Type.Equals("AppStateException"))
+				if (returnValueObj.ShouldThrowException == true && returnValueObj.Type.Equals("AppStateException"))
 				{	
-					throw new AppStateException( returnValyeObj.Value as string);
+					throw new AppStateException( returnValueObj.Value as string);
 				}
 				
-				if (returnValyeObj.Type.Equals("String"))
+				if (returnValueObj.Type.Equals("String"))
 				{
-					return (returnValyeObj.Value as string);
+					return returnValueObj.Value as string;
 				}
 			}
 			
@@ -57,10 +55,8 @@ namespace Evsarix.AppState
 		/// exception.
 		/// </summary>
 		public static void Set(string owner, string name, string value) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("set", new object[] {owner, name, value});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("set", new object[] {owner, name, value});
 			
 			if (returnValueString != null)
 			{	
@@ -77,10 +73,8 @@ namespace Evsarix.AppState
 		/// a list of strings.
 		/// </summary>
 		public static List<string> GetNames(string owner) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("getNames", new object[] {owner});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("getNames", new object[] {owner});
 			List<string> nameList = new List<string>();
 			
 			if (returnValueString != null)
@@ -111,10 +105,8 @@ namespace Evsarix.AppState
 		/// Returns false both when the name is absent and when the bridge gives no Boolean result.
 		/// </summary>
 		public static bool ContainsName(string owner, string name) {
-			string returnValueString =null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("containsName", new object[] {owner, name});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("containsName", new object[] {owner, name});
 			
 			if (returnValueString != null)
 			{	
@@ -126,11 +118,9 @@ namespace Evsarix.AppState
 				
 				if (returnValueObj.Type.Equals("Boolean"))
 				{
-					object valueObj = returnValueObj.Value;
 					// The unboxing cast assumes ReturnValue has already turned the "Boolean"
 					// payload into a bool.
-					bool value = (bool)valueObj;
-					return value;
+					return (bool)returnValueObj.Value;
 				}
 			}
 			return false;
@@ -141,10 +131,8 @@ namespace Evsarix.AppState
 		/// only an AppStateException.
 		/// </summary>
 		public static void Save(string owner) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("save", new object[] {owner});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("save", new object[] {owner});
 			
 			if (returnValueString!=null)
 			{	
@@ -162,10 +150,8 @@ namespace Evsarix.AppState
 		/// OnAppStateRestore.
 		/// </summary>
 		public static void Backup(string owner) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("backup", new object[] {owner});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("backup", new object[] {owner});
 			
 			if (returnValueString != null)
 			{	
@@ -178,10 +164,8 @@ namespace Evsarix.AppState
 		}
 		
 		public static void Restore(string owner) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("restore", new object[] {owner});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("restore", new object[] {owner});
 			
 			if (returnValueString != null)
 			{	
@@ -194,10 +178,8 @@ namespace Evsarix.AppState
 		}
 		
 		public static void Unset(string owner, string name) {
-			string returnValueString = null;
-			
 			AndroidJavaClass appStateBridgeClass =  ReferenceManager.INSTANCE.GetAndroidJavaClass(AppStateBridgeClass);
-			returnValueString = appStateBridgeClass.CallStatic<string>("unset", new object[] {owner, name});
+			string returnValueString = appStateBridgeClass.CallStatic<string>("unset", new object[] {owner, name});
 			
 			if (returnValueString != null)
 			{	

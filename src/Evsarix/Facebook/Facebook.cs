@@ -45,9 +45,7 @@ namespace Evsarix.Facebook
         public static bool IsLoggedIn()
         {
             AndroidJavaClass bridgeClass = new AndroidJavaClass(FacebookBridgeClass);
-            bool result = bridgeClass.CallStatic<bool>("isLoggedIn");
-
-            return result;
+            return bridgeClass.CallStatic<bool>("isLoggedIn");
         }
 
 
@@ -66,8 +64,7 @@ namespace Evsarix.Facebook
         public static bool canPresentShareDialog(Hashtable @params)
         {
             AndroidJavaClass bridgeClass = new AndroidJavaClass(FacebookBridgeClass);
-            bool result = bridgeClass.CallStatic<bool>("canPresentShareDialog");
-            return result;
+            return bridgeClass.CallStatic<bool>("canPresentShareDialog");
         }
 
         public static void ShowShareDialog(Hashtable @params, Hashtable cargo)
@@ -79,8 +76,7 @@ namespace Evsarix.Facebook
         public static bool canPresentOpenGraphActionDialog(Hashtable @params)
         {
             AndroidJavaClass bridgeClass = new AndroidJavaClass(FacebookBridgeClass);
-            bool result = bridgeClass.CallStatic<bool>("canPresentOpenGraphActionDialog");
-            return result;
+            return bridgeClass.CallStatic<bool>("canPresentOpenGraphActionDialog");
         }
 
         public static void ShowOpenGraphActionDialog(Hashtable @params, Hashtable cargo)
@@ -108,10 +104,8 @@ namespace Evsarix.Facebook
         /// </summary>
         public static string GetAccessToken()
         {
-            string result = null;
             AndroidJavaClass bridgeClass = new AndroidJavaClass(FacebookBridgeClass);
-            result = bridgeClass.CallStatic<string>("getAccessToken");
-            return result;
+            return bridgeClass.CallStatic<string>("getAccessToken");
         }
     }
 }

@@ -38,8 +38,7 @@ namespace Evsarix.GooglePlus
         public static bool IsLoggedIn()
         {
             AndroidJavaClass bridgeClass = new AndroidJavaClass(GooglePlusBridgeClass);
-            bool result = bridgeClass.CallStatic<bool>("isLoggedIn");
-            return result;
+            return bridgeClass.CallStatic<bool>("isLoggedIn");
         }
 
         /// <summary>

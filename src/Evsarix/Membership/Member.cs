@@ -56,8 +56,7 @@ namespace Evsarix.Membership
             get
             {
                 AndroidJavaClass bridgeClass = new AndroidJavaClass(MemberBridgeClass);
-                string result = bridgeClass.CallStatic<string>("memberId", ObjectId);
-                return result;
+                return bridgeClass.CallStatic<string>("memberId", ObjectId);
             }
             // Empty setter: assignments are discarded, and the value always comes from the bridge.
             private set { }
@@ -68,8 +67,7 @@ namespace Evsarix.Membership
             get
             {
                 AndroidJavaClass bridgeClass = new AndroidJavaClass(MemberBridgeClass);
-                long result = bridgeClass.CallStatic<long>("expiry", ObjectId);
-                return result;
+                return bridgeClass.CallStatic<long>("expiry", ObjectId);
             }
             private set { }
         }
@@ -82,11 +80,8 @@ namespace Evsarix.Membership
 
         public bool IsExpired()
         {
-            // The true default is overwritten by the bridge result every time.
-            bool result = true;
             AndroidJavaClass bridgeClass = new AndroidJavaClass(MemberBridgeClass);
-            result = bridgeClass.CallStatic<bool>("isExpired", ObjectId);
-            return result;
+            return bridgeClass.CallStatic<bool>("isExpired", ObjectId);
         }
     }
 }

@@ -76,12 +76,9 @@ namespace Evsarix.Membership
         {
             if (member == null) throw new ArgumentNullException();
 
-            bool result = false;
             AndroidJavaClass bridgeClass = new AndroidJavaClass(MembershipBridgeClass);
             // Returns the bridge's bool as is; what false means is decided on the native side.
-            result = bridgeClass.CallStatic<bool>("setCurrentMember", member.ObjectId);
-
-            return result;
+            return bridgeClass.CallStatic<bool>("setCurrentMember", member.ObjectId);
         }
 
         public static void UnsetCurrentMember()

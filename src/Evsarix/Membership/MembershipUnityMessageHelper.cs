@@ -40,8 +40,7 @@ namespace Evsarix.Membership
 
         public static Identity ToIdentity(Hashtable identityTable)
         {
-            Identity identity = new Identity(identityTable);
-            return identity;
+            return new Identity(identityTable);
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace Evsarix.PushNotification
                 // Gets the class from ReferenceManager rather than building a new one like the
                 // other bridges do.
                 AndroidJavaClass bridgeClass = ReferenceManager.INSTANCE.GetAndroidJavaClass(PushNotificationBridgeClass);
-                string result = bridgeClass.CallStatic<string>("getRegistrationId");
-                return result;
+                return bridgeClass.CallStatic<string>("getRegistrationId");
             }
         }
 

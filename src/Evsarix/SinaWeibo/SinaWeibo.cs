@@ -31,9 +31,7 @@ namespace Evsarix.SinaWeibo
 		/// </summary>
 		public static bool IsLoggedIn()
 		{
-			bool back = false;
-			back = new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<bool>("isLoggedIn");
-			return back;
+			return new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<bool>("isLoggedIn");
 		}
 
 		/// <summary>
@@ -41,8 +39,7 @@ namespace Evsarix.SinaWeibo
 		/// </summary>
 		public static SinaWeiboAccessToken GetAccessToken()
 		{
-			string jsonStr = null;
-			jsonStr = new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<string>("accessToken");
+			string jsonStr = new AndroidJavaClass(SinaWeiboBridgeClass).CallStatic<string>("accessToken");
 			if (jsonStr == null) return null;
 			return SinaWeiboAccessToken.Parse(jsonStr);
 		}

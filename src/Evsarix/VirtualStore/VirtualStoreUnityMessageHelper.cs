@@ -17,7 +17,6 @@ namespace Evsarix.VirtualStore
 {
 	public class VirtualStoreUnityMessageHelper
 	{
-		static Dictionary<string, int> fi;
 
 		public VirtualStoreUnityMessageHelper ()
 		{
@@ -83,8 +82,7 @@ namespace Evsarix.VirtualStore
 			Debug.Log ("start extract");
 			Hashtable param = evsarixUnityMessage.Params;
 			object package = param ["productPackage"];
-			ProductPackage productPackages = ToProductPackage (package);
-			return productPackages;
+			return ToProductPackage (package);
 		}
 		
 		
