@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Routes every NGUI button click by GameObject name, so renaming a button in the scene breaks its
@@ -32,10 +31,6 @@ public class Button : MonoBehaviour {
 	private ButtonTextureAnimation Ski;
 	private ChangeCharacter Cha;
 
-#region Language init
-	private static Dictionary<string,int> cj;
-#endregion
-	
 	// Use this for initialization
 	void Awake ()
 	{

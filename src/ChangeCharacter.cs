@@ -41,7 +41,6 @@ public class ChangeCharacter : MonoBehaviour {
 	IEnumerator Play()
 	{
 		float wait = time[PlayerPrefs.GetInt("CharacterPage")];
-		float lt = Time.time;
 		for(int i = 0; i < ani.Length;i++)
 		{
 			renderer.material.mainTexture = ani[i];

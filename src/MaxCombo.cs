@@ -3,7 +3,6 @@ using UnityEngine;
 public class MaxCombo : MonoBehaviour
 {
 	private TextMesh ownTM;
-	private string OLD;
 	void Start ()
 	{
 		ownTM = GetComponent<TextMesh>();

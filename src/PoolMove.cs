@@ -19,13 +19,11 @@ public class PoolMove:MonoBehaviour{
     private IEnumerator StartAni()
     {
         float distance = ownTr.position.x;
-        Vector3 imsy;
         do
         {
             ownTr.Translate(Vector3.left *1f);
             yield return new WaitForSeconds(0.01f);
             // From x = 10 this stops at x = -40, after 50 steps.
-            imsy = ownTr.position;
-        } while (imsy.x > distance-50);
+        } while (ownTr.position.x > distance-50);
     }
 }
