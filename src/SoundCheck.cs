@@ -56,7 +56,7 @@ public class SoundCheck : MonoBehaviour
     /// </summary>
     public void Off(int type)
     {
-        if (type == 1)
+        if (type == SoundName.BGM)
         {
             for (int i = 0; i < sound_bgm.Length; i++)
             {
@@ -73,7 +73,7 @@ public class SoundCheck : MonoBehaviour
     }
     public void On(int type)
     {
-        if (type == 1)
+        if (type == SoundName.BGM)
         {
             for (int i = 0; i < sound_bgm.Length; i++)
             {

@@ -313,7 +313,7 @@ namespace Evsarix{
 		public void RegisterApiHandler(IApiHandler apiHandler){
 			string method = apiHandler.GetApiMethod();
 			if(null != method){
-				ReferenceManager.INSTANCE.GetAndroidJavaClass("evsarix.unity.androidbridge.core.EvsarixBridge").CallStatic("registerApiHanlder", method);
+				ReferenceManager.INSTANCE.GetAndroidJavaClass(Evsarix.AndroidEvsarixBridgeClass).CallStatic("registerApiHanlder", method);
 				// The native side is told of the method before the local map is filled.
 				// Hashtable.Add throws on a second handler for the same method, and that throw
 				// comes after the native registration has already run.

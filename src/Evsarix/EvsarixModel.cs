@@ -18,7 +18,7 @@ namespace Evsarix{
 		/// </summary>
 		~BridgedObject(){
 			EvsarixGameObject.CurrentInstance.RunOnMainThread(()=>{
-				var objectManager = new AndroidJavaClass("evsarix.unity.androidbridge.core.ObjectManager").CallStatic<AndroidJavaObject>("getInstance", new object[0]);
+				var objectManager = new AndroidJavaClass(EvsarixConstant.AndroidObjectManagerClassName).CallStatic<AndroidJavaObject>("getInstance", new object[0]);
 				objectManager.Call("releaseObject", ObjectId);
 			});
 		}
