@@ -4,9 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The slips of the first commit and its two unwritten keys, each seen through the game or the SDK.
+/// The tap queue, the unlocks, the back key and the saved selection and names, and the SDK's text
+/// requests, push messages and registration failures, each seen through the game or the SDK.
 /// </summary>
-public class MendTests
+public class RegressionTests
 {
 	static MainGameSystem System { get { return Play.Get<MainGameSystem>("GameSystem"); } }
 
