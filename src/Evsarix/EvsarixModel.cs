@@ -18,7 +18,7 @@ namespace Evsarix{
 		/// </summary>
 		~BridgedObject(){
 			EvsarixGameObject.CurrentInstance.RunOnMainThread(()=>{
-				var objectManager = new AndroidJavaClass(EvsarixConstant.AndroidObjectManagerClassName).CallStatic<AndroidJavaObject>("getInstance", new object[0]);
+				var objectManager = new AndroidJavaClass(EvsarixConstant.AndroidObjectManagerClassName).CallStatic<AndroidJavaObject>("getInstance");
 				objectManager.Call("releaseObject", ObjectId);
 			});
 		}

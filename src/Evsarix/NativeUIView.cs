@@ -40,7 +40,7 @@ namespace Evsarix
 		}
 
 		public override string ToString () {
-			return string.Format ("[BannerAdResponse: ]");
+			return "[BannerAdResponse: ]";
 		}
 	}
 }

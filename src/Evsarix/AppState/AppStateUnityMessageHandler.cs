@@ -44,7 +44,7 @@ namespace Evsarix.AppState{
 					// Only a backup-type exception is passed on (conflict and timeout types
 					// qualify only if they derive from it); any other kind, including the base
 					// AppStateException, arrives as null.
-					appStateCallback.OnAppStateBackup(owner, exception is AppStateBackupException ? exception as AppStateBackupException : null);
+					appStateCallback.OnAppStateBackup(owner, exception as AppStateBackupException);
 				}break;
 				case "onAppStateRestore":{
 					var owner = evsarixUnityMessage.Params.OptString("owner", string.Empty);
@@ -52,7 +52,7 @@ namespace Evsarix.AppState{
 					
 					// Only a restore-type exception is passed on; other kinds, such as a timeout,
 					// arrive here as null.
-					appStateCallback.OnAppStateRestore(owner,exception is AppStateRestoreException ? exception as AppStateRestoreException : null);
+					appStateCallback.OnAppStateRestore(owner,exception as AppStateRestoreException);
 				}break;
 				case "onAppStateConflict":{
 					var owner = evsarixUnityMessage.Params.OptString("owner", string.Empty);

@@ -17,7 +17,7 @@ namespace Evsarix.PushNotification
         public override string ToString()
         {
             // Prints a fixed "[PushMessage] [base]" tag followed by the base text.
-            return String.Format("[PushMessage] [base]", new object[0]) + base.ToString();
+            return "[PushMessage] [base]" + base.ToString();
         }
     }
 }
